@@ -1,0 +1,13 @@
+using System;
+
+namespace Common
+{
+    /// <summary>
+    /// Registers a prop in a game.
+    /// </summary>
+    public class PropsJoinRequest
+    {
+        public Guid PropsId { get; set; }
+        public Guid GameId { get; set; }
+    }
+}

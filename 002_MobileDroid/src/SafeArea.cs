@@ -1,0 +1,16 @@
+using Mobile.Services;
+using Xamarin.Forms;
+
+namespace Mobile.Droid
+{
+    /// <summary>
+    /// Android applies no safe-area insets, so every edge is zero.
+    /// </summary>
+    public class SafeArea : ISafeArea
+    {
+        public Thickness Get()
+        {
+            return new Thickness(0);
+        }
+    }
+}

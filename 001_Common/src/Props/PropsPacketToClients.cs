@@ -1,0 +1,6 @@
+namespace Common.Props
+{
+    public class PropsPacketToClients
+    {
+    }
+}

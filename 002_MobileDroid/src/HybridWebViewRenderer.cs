@@ -10,6 +10,7 @@ using Android.Content;
 
 using System.Diagnostics.Contracts;
 
+[assembly: ExportRenderer(typeof(Xamarin.Forms.WebView), typeof(HybridWebViewRenderer))]
 namespace Mobile.Droid
 {
     public class HybridWebViewRenderer : WebViewRenderer
@@ -20,7 +21,7 @@ namespace Mobile.Droid
         }
         internal static int FILECHOOSER_RESULTCODE = 1;
 
-        protected override void OnElementChanged(ElementChangedEventArgs<WebView> e)
+        protected override void OnElementChanged(ElementChangedEventArgs<Xamarin.Forms.WebView> e)
         {
             base.OnElementChanged(e);
 

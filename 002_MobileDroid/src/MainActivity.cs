@@ -9,8 +9,6 @@ using Android.Views;
 using Android.Webkit;
 using Android.Net;
 
-using Mobile.Droid.Notification;
-
 using Plugin.CurrentActivity;
 using ZXing.Net.Mobile.Android;
 using Xamarin.Essentials;
@@ -97,6 +95,7 @@ namespace Mobile.Droid
             ZXing.Net.Mobile.Forms.Android.Platform.Init();
 
 
+            App.ScreenDensity = Resources.DisplayMetrics.Density;
             LoadApplication(new App());
 
         }

@@ -5,6 +5,36 @@ namespace Mobile.Droid
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.2.0.99")]
 	public partial class Resource
 	{
+		public partial class Drawable
+		{
+			// aapt resource value: 0x7f020000
+			public const int small_noti_icon = 2130837504;
+
+			private Drawable()
+			{
+			}
+		}
+		public partial class Layout
+		{
+			// aapt resource value: 0x7f030000
+			public const int Tabbar = 2130903040;
+
+			// aapt resource value: 0x7f030001
+			public const int Toolbar = 2130903041;
+
+			private Layout()
+			{
+			}
+		}
+		public partial class Style
+		{
+			// aapt resource value: 0x7f040000
+			public const int MainTheme = 2130968576;
+
+			private Style()
+			{
+			}
+		}
 		public partial class Styleable
 		{
 			private Styleable()

@@ -5,6 +5,7 @@ using Mobile.Services;
 using SkiaSharp;
 using Xamarin.Forms.GoogleMaps;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Droid.SKBitmapFactory))]
 namespace Mobile.Droid
 {
     public class SKBitmapFactory : ISKBitmapFactory

@@ -1,6 +1,7 @@
 using Mobile.Services;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(Mobile.Droid.SafeArea))]
 namespace Mobile.Droid
 {
     /// <summary>

@@ -4,6 +4,7 @@ using Android.Content.PM;
 
 using Mobile.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Droid.Version_Android))]
 namespace Mobile.Droid
 {
     public class Version_Android : IAppVersion

@@ -10,6 +10,7 @@ using static Android.App.ActivityManager;
 using AndroidX.Core.App;
 using Android.Graphics;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Mobile.Droid.Location.ForegroundService))]
 namespace Mobile.Droid.Location
 {
     /// <summary>

@@ -1,0 +1,11 @@
+namespace Mobile.Services
+{
+    /// <summary>
+    /// The installed app's version name and build number.
+    /// </summary>
+    public interface IAppVersion
+    {
+        string GetVersion();
+        int GetBuild();
+    }
+}

@@ -130,6 +130,7 @@ namespace Android.Host
                 return false;
             Print("service destroyed: " + type.Name);
             service.OnDestroy();
+            service.StopForeground(true);
             return true;
         }
 

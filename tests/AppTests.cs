@@ -156,7 +156,8 @@ namespace Tests
             DeviceHost.Run(TimeSpan.FromSeconds(9));
             Assert.Equal(0, Packets());
             DeviceHost.Run(TimeSpan.FromSeconds(3));
-            Assert.InRange(Packets(), 2, 3);
+            // Two or three passes from each loop: this service's and LocationService's.
+            Assert.InRange(Packets(), 4, 6);
             Assert.True(ServerPrinted($"location: player {PlayerId} game {GameId} latitude 45.5 longitude 9.25"));
         }
 
@@ -165,12 +166,9 @@ namespace Tests
         [InlineData(false)]
         public void Loop_EndsOnStopAndOnTaskRemoval(bool stop)
         {
-            DeviceHost.Launch(View(JoinLink()));
-            DeviceHost.RemoveTask();
-            DeviceHost.Launch();
-            var joinedBefore = Packets();
+            var joinedBefore = LaunchJoined();
             DeviceHost.Run(TimeSpan.FromSeconds(1.5));
-            Assert.Equal(2, Packets() - joinedBefore);
+            Assert.Equal(4, Packets() - joinedBefore);
 
             if (stop)
                 DependencyService.Get<IForegroundService>().StopMyForegroundService();
@@ -180,8 +178,10 @@ namespace Tests
             var packets = Packets();
             DeviceHost.Run(TimeSpan.FromSeconds(2));
 
-            Assert.Equal(packets, Packets());
+            // A stop leaves LocationService's loop alone; a task removal ends both.
+            Assert.InRange(Packets() - packets, stop ? 1 : 0, stop ? 2 : 0);
             Assert.False(DeviceHost.Notifications.ContainsKey(1001));
+            Assert.Equal(stop, DeviceHost.Notifications.ContainsKey(Constants.SERVICE_RUNNING_NOTIFICATION_ID));
             Assert.True(ServerPrinted(stop ? "SERVICE WAS FORCED STOPPED" : "TASK REMOVED"));
         }
     }
@@ -200,35 +200,35 @@ namespace Tests
         }
 
         [Fact]
-        public void StartAction_ShowsItsNotificationAndSends()
+        public void Launch_StartsItShowingItsNotificationAndItSends()
         {
-            JoinWhileRunning();
-
-            Send(Constants.ACTION_START_SERVICE);
+            var joinedBefore = LaunchJoined();
             DeviceHost.Run(TimeSpan.FromSeconds(0.5));
 
+            Assert.Contains("service created: LocationService", DeviceHost.Log);
             Assert.True(DeviceHost.Notifications.ContainsKey(Constants.SERVICE_RUNNING_NOTIFICATION_ID));
-            Assert.Equal(1, Packets());
+            // One pass from each loop: LocationService's and ForegroundService's.
+            Assert.Equal(2, Packets() - joinedBefore);
             Assert.True(ServerPrinted("OnStartCommand: The service is starting."));
         }
 
         [Fact]
-        public void StartTwice_RunsOneLoop_StopEndsItAndCancelsItsNotification()
+        public void StartAgain_RunsOneLoop_StopEndsItAndCancelsItsNotification()
         {
-            JoinWhileRunning();
+            var joinedBefore = LaunchJoined();
 
             Send(Constants.ACTION_START_SERVICE);
-            Send(Constants.ACTION_START_SERVICE);
             DeviceHost.Run(TimeSpan.FromSeconds(1.5));
-            Assert.Equal(2, Packets());
+            Assert.Equal(4, Packets() - joinedBefore);
             Assert.True(ServerPrinted("OnStartCommand: The service is already running."));
 
             Send(Constants.ACTION_STOP_SERVICE);
             DeviceHost.Run(TimeSpan.FromSeconds(1.5));
             var packets = Packets();
-            DeviceHost.Run(TimeSpan.FromSeconds(1.5));
+            DeviceHost.Run(TimeSpan.FromSeconds(2));
 
-            Assert.Equal(packets, Packets());
+            // Only ForegroundService's loop still sends.
+            Assert.InRange(Packets() - packets, 1, 2);
             Assert.False(DeviceHost.Notifications.ContainsKey(Constants.SERVICE_RUNNING_NOTIFICATION_ID));
             Assert.Contains("service destroyed: LocationService", DeviceHost.Log);
         }

@@ -138,6 +138,19 @@ namespace Tests
             Assert.NotNull(App.GameStatus.PlayerJoinResponse);
         }
 
+        /// <summary>
+        /// A plain launch while joined: both services' loops send at once, then every second.
+        /// Returns the packets sent before it.
+        /// </summary>
+        protected int LaunchJoined()
+        {
+            DeviceHost.Launch(View(JoinLink()));
+            DeviceHost.RemoveTask();
+            var packets = Packets();
+            DeviceHost.Launch();
+            return packets;
+        }
+
         public void Dispose()
         {
             DeviceHost.RemoveTask();

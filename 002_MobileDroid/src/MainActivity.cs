@@ -97,7 +97,7 @@ namespace Mobile.Droid
 
             App.ScreenDensity = Resources.DisplayMetrics.Density;
             LoadApplication(new App());
-
+            startService();
         }
 
         protected override void OnNewIntent(Intent intent)

@@ -7,6 +7,7 @@
 //   --pick URI         after launch, the page asks for a file and the user picks URI
 //   --cancel-pick      after launch, the page asks for a file and the user cancels
 //   --seconds N        how long the main looper runs (default 15); then the user removes the task
+//                     and the looper runs one more second
 using System;
 using System.Globalization;
 using Android.Content;
@@ -50,4 +51,6 @@ if (pick != null || cancelPick)
 }
 DeviceHost.Run(TimeSpan.FromSeconds(seconds));
 DeviceHost.RemoveTask();
+// The app's process outlives its task by a moment, so its last calls reach the server.
+DeviceHost.Run(TimeSpan.FromSeconds(1));
 return 0;

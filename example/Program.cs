@@ -7,7 +7,7 @@
 //   --pick URI         after launch, the page asks for a file and the user picks URI
 //   --cancel-pick      after launch, the page asks for a file and the user cancels
 //   --seconds N        how long the main looper runs (default 15); then the user removes the task
-//                     and the looper runs one more second
+//                      and the looper runs one more second
 using System;
 using System.Globalization;
 using Android.Content;

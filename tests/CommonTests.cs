@@ -89,6 +89,9 @@ namespace Tests
             Assert.Equal(team.Id, back.Id);
             Assert.Equal("Wolves", back.Name);
             Assert.Equal("Red", back.Color);
+            var commaName = TeamInfo.DecompressShort(new TeamInfo() { Id = team.Id, Name = "Wolves, North", Color = "Blue" }.CompressToShort());
+            Assert.Equal("Wolves, North", commaName.Name);
+            Assert.Equal("Blue", commaName.Color);
             var error = Assert.Throws<Exception>(() => TeamInfo.DecompressShort("only,two"));
             Assert.Equal("Invalid compressed TeamInfo", error.Message);
         }

@@ -55,14 +55,15 @@ namespace Common
         {
             string[] split = compress.Split(new char[] { ',' });
 
-            if (split.Length != 3)
+            if (split.Length < 3)
                 throw new Exception("Invalid compressed TeamInfo");
 
+            // The name sits between the id and the color and may itself hold commas.
             return new TeamInfo()
             {
                 Id = Guid.Parse(split[0]),
-                Name = split[1],
-                Color = split[2]
+                Name = string.Join(",", split, 1, split.Length - 2),
+                Color = split[split.Length - 1]
             };
         }
 #endif

@@ -199,9 +199,12 @@ namespace Tests
             context.StartService(new Intent(context, typeof(LocationService)).SetAction(action));
         }
 
-        [Fact]
-        public void Launch_StartsItShowingItsNotificationAndItSends()
+        [Theory]
+        [InlineData(BuildVersionCodes.O)]
+        [InlineData(BuildVersionCodes.S)]
+        public void Launch_StartsItShowingItsNotificationAndItSends(BuildVersionCodes sdk)
         {
+            DeviceHost.SdkInt = sdk;
             var joinedBefore = LaunchJoined();
             DeviceHost.Run(TimeSpan.FromSeconds(0.5));
 
@@ -210,6 +213,20 @@ namespace Tests
             // One pass from each loop: LocationService's and ForegroundService's.
             Assert.Equal(2, Packets() - joinedBefore);
             Assert.True(ServerPrinted("OnStartCommand: The service is starting."));
+        }
+
+        [Fact]
+        public void RecreatedWithANullIntent_StartsItsLoopAgain()
+        {
+            DeviceHost.Launch(View(JoinLink()));
+            DeviceHost.RemoveTask();
+            var packets = Packets();
+
+            DeviceHost.RecreateService(typeof(LocationService));
+            DeviceHost.Run(TimeSpan.FromSeconds(1.5));
+
+            Assert.True(DeviceHost.Notifications.ContainsKey(Constants.SERVICE_RUNNING_NOTIFICATION_ID));
+            Assert.InRange(Packets() - packets, 1, 2);
         }
 
         [Fact]

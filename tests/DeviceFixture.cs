@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Threading;
 using Android.Content;
 using Android.Host;
+using Android.OS;
 using Mobile;
 using Xunit;
 
@@ -116,6 +117,7 @@ namespace Tests
             App.GameStatus = new GameStatus();
             DeviceHost.Fix = null;
             DeviceHost.Density = 1;
+            DeviceHost.SdkInt = BuildVersionCodes.O;
         }
 
         protected string JoinLink(string qr = null) => "https://bramero-alpha.com/show-qr/" + (qr ?? $"BRAMERO/JOIN/{PlayerId}/{GameId}");

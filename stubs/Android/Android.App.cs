@@ -143,11 +143,17 @@ namespace Android.App
     {
         readonly Intent intent;
 
-        PendingIntent(Intent intent) => this.intent = intent;
+        PendingIntent(Intent intent, PendingIntentFlags flags)
+        {
+            // Android 12 (S) and later refuse a PendingIntent that declares no mutability.
+            if (DeviceHost.SdkInt >= BuildVersionCodes.S && !flags.HasFlag(PendingIntentFlags.Immutable))
+                throw new ArgumentException("Targeting S+ requires that FLAG_IMMUTABLE or FLAG_MUTABLE be specified when creating a PendingIntent.");
+            this.intent = intent;
+        }
 
-        public static PendingIntent GetActivity(Content.Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent);
+        public static PendingIntent GetActivity(Content.Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, flags);
 
-        public static PendingIntent GetService(Content.Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent);
+        public static PendingIntent GetService(Content.Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, flags);
 
         public override string ToString() => intent.ToString();
     }

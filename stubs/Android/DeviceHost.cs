@@ -124,6 +124,18 @@ namespace Android.Host
             service.OnStartCommand(intent, 0, ++lastStartId);
         }
 
+        /// <summary>
+        /// The system recreates a sticky service that is no longer running, as after killing the
+        /// app's process: a new instance, started with a null intent.
+        /// </summary>
+        public static void RecreateService(Type type)
+        {
+            var service = services[type] = (Service)Activator.CreateInstance(type);
+            Print("service recreated: " + type.Name);
+            service.OnCreate();
+            service.OnStartCommand(null, 0, ++lastStartId);
+        }
+
         internal static bool StopService(Type type)
         {
             if (!services.Remove(type, out var service))

@@ -60,14 +60,14 @@ namespace Mobile.Droid.Location
         {
             try
             {
-                ApiFactory.SendDebugMessage("SERVICE COMMAND:" + intent.Action);
-                // Only the start and stop actions are handled. Any other action just returns
-                // Sticky.
-                if (intent.Action.Equals(Constants.ACTION_START_SERVICE))
+                ApiFactory.SendDebugMessage("SERVICE COMMAND:" + intent?.Action);
+                // Only the start and stop actions are handled; the null intent of a restart starts
+                // the service again. Any other action just returns Sticky.
+                if (intent == null || intent.Action.Equals(Constants.ACTION_START_SERVICE))
                 {
                     if (isRunning)
                     {
-                        ApiFactory.SendDebugMessage("OnStartCommand: The service is already running." + intent.Action);
+                        ApiFactory.SendDebugMessage("OnStartCommand: The service is already running." + intent?.Action);
                     }
                     else
                     {
@@ -114,8 +114,10 @@ namespace Mobile.Droid.Location
 
         public override void OnDestroy()
         {
-            // Set first, so a send still awaiting does not post another pass.
+            // Set first, so a send still awaiting does not post another pass; the queued pass is
+            // dropped, so no send runs once the service is gone.
             forceStop = true;
+            handler.RemoveCallbacks(runnable);
             isRunning = false;
             ApiFactory.SendDebugMessage("SERVICE STOP");
             (GetSystemService(Context.NotificationService) as NotificationManager).Cancel(Constants.SERVICE_RUNNING_NOTIFICATION_ID);
@@ -163,6 +165,9 @@ namespace Mobile.Droid.Location
             }
             catch (Exception ex)
             {
+                // Passed on, so OnStartCommand neither marks the service running nor posts the loop.
+                ApiFactory.SendDebugMessage("registerForService: " + ex.Message);
+                throw;
             }
 
 
@@ -170,7 +175,8 @@ namespace Mobile.Droid.Location
 
         /// <summary>
         /// SingleTop reuses MainActivity if it is already on top. UpdateCurrent replaces the extras
-        /// on an existing PendingIntent that has request code 0.
+        /// on an existing PendingIntent that has request code 0. Android 12 and later require
+        /// Immutable or Mutable.
         /// </summary>
         PendingIntent BuildIntentToShowMainActivity()
         {
@@ -179,7 +185,7 @@ namespace Mobile.Droid.Location
             notificationIntent.SetFlags(ActivityFlags.SingleTop);
             notificationIntent.PutExtra(Constants.SERVICE_STARTED_KEY, true);
 
-            var pendingIntent = PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent);
+            var pendingIntent = PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
             return pendingIntent;
         }
 

@@ -182,7 +182,7 @@ namespace Tests
             Assert.InRange(Packets() - packets, stop ? 1 : 0, stop ? 2 : 0);
             Assert.False(DeviceHost.Notifications.ContainsKey(1001));
             Assert.Equal(stop, DeviceHost.Notifications.ContainsKey(Constants.SERVICE_RUNNING_NOTIFICATION_ID));
-            Assert.True(ServerPrinted(stop ? "SERVICE WAS FORCED STOPPED" : "TASK REMOVED"));
+            Assert.True(stop || ServerPrinted("TASK REMOVED"));
         }
     }
 

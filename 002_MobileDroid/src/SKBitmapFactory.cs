@@ -48,7 +48,10 @@ namespace Mobile.Droid
                 return null;
             }
             var image_ = SKImage.FromBitmap(bitmap);
-            var data = image_.Encode().AsStream();
+            bitmap.Dispose();
+            // The descriptor keeps the stream, which frees the encoded data when it is disposed.
+            var data = image_.Encode().AsStream(true);
+            image_.Dispose();
             return BitmapDescriptorFactory.FromStream(data);
         }
     }

@@ -21,6 +21,7 @@ namespace Mobile.Droid.Location
     public class ForegroundService : Service, IForegroundService
     {
         volatile bool forceStop = false;
+        bool loopPosted = false;
         /// <summary>
         /// Set at the end of OnCreate and cleared on task removal or destroy. It is shared by all
         /// instances.
@@ -62,8 +63,13 @@ namespace Mobile.Droid.Location
             // stops the app. ID 1001 keeps it apart from LocationService's notification, which
             // uses 10000.
             StartForeground(1001, builder.Build());
-            // The first send runs after 1 ms.
-            handler.PostDelayed(runnable, 1);
+            // The first send runs after 1 ms. A repeated start command leaves the loop that is
+            // already posted alone.
+            if (!loopPosted)
+            {
+                loopPosted = true;
+                handler.PostDelayed(runnable, 1);
+            }
             return StartCommandResult.Sticky;
         }
 
@@ -115,8 +121,10 @@ namespace Mobile.Droid.Location
 
         public override void OnDestroy()
         {
-            // Set before base teardown, so a send that completes later does not reschedule.
+            // Set before base teardown, so a send that completes later does not reschedule; the
+            // queued pass is dropped, so no send runs once the service is gone.
             forceStop = true;
+            handler.RemoveCallbacks(runnable);
             base.OnDestroy();
             IsForegroundServiceRunning = false;
         }

@@ -39,17 +39,17 @@ namespace Common
         /// </summary>
         public static PerkToPlayer Decompress(string compress)
         {
-            var g = compress.Split(new[] { ',' });
+            var split = compress.Split(new[] { ',' });
             return new PerkToPlayer()
             {
-                Id = Guid.Parse(g[0]),
-                Type = (PerkType)int.Parse(g[1]),
-                ValidUntil = new DateTime(long.Parse(g[2]), DateTimeKind.Utc),
-                ServerTime = new DateTime(long.Parse(g[3]), DateTimeKind.Utc),
-                Latitude = double.Parse(g[4], CultureInfo.InvariantCulture),
-                Longitude = double.Parse(g[5], CultureInfo.InvariantCulture),
-                Radius = double.Parse(g[6], CultureInfo.InvariantCulture),
-                ActivatedByTeamId = Guid.Parse(g[7])
+                Id = Guid.Parse(split[0]),
+                Type = (PerkType)int.Parse(split[1]),
+                ValidUntil = new DateTime(long.Parse(split[2]), DateTimeKind.Utc),
+                ServerTime = new DateTime(long.Parse(split[3]), DateTimeKind.Utc),
+                Latitude = double.Parse(split[4], CultureInfo.InvariantCulture),
+                Longitude = double.Parse(split[5], CultureInfo.InvariantCulture),
+                Radius = double.Parse(split[6], CultureInfo.InvariantCulture),
+                ActivatedByTeamId = Guid.Parse(split[7])
             };
         }
     }

@@ -39,14 +39,14 @@ namespace Mobile.Droid
 
                              // API 19 is where ACTION_OPEN_DOCUMENT first appears; older versions
                              // fall back to GET_CONTENT.
-                             if ((int)Android.OS.Build.VERSION.SdkInt < 19)
+                             if (Android.OS.Build.VERSION.SdkInt < Android.OS.BuildVersionCodes.Kitkat)
                              {
 
                                  Intent i = new Intent(Intent.ActionGetContent);
                                  // Any MIME type is allowed, because the page's accept filter is
                                  // not passed on.
                                  i.SetType("*/*");
-                                 ((Android.App.Activity)((MainActivity)Context)).StartActivityForResult(
+                                 ((MainActivity)Context).StartActivityForResult(
                                      Intent.CreateChooser(i, "File Chooser"), MainActivity.FILECHOOSER_RESULTCODE);
                              }
                              else
@@ -57,7 +57,7 @@ namespace Mobile.Droid
                                  // stream.
                                  i.AddCategory(Intent.CategoryOpenable);
                                  i.SetType("*/*");
-                                 ((Android.App.Activity)((MainActivity)Context)).StartActivityForResult(
+                                 ((MainActivity)Context).StartActivityForResult(
                                     Intent.CreateChooser(i, "File Chooser"), MainActivity.FILECHOOSER_RESULTCODE);
                              }
                          }));

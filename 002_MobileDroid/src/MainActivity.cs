@@ -34,7 +34,7 @@ namespace Mobile.Droid
                     return;
                 // Cancelled picks and results with no intent both become null, so the page still
                 // gets an answer.
-                var result = intent == null || (int)resultCode != (int)Result.Ok ? null : intent.Data;
+                var result = intent == null || resultCode != Result.Ok ? null : intent.Data;
                 if (result == null)
                 {
                     // The callback has to be answered even with null, or the web view won't open

@@ -20,6 +20,7 @@ namespace Android.OS
 
     public enum BuildVersionCodes
     {
+        Kitkat = 19,
         O = 26,
         S = 31
     }

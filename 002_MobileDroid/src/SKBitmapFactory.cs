@@ -47,11 +47,11 @@ namespace Mobile.Droid
             {
                 return null;
             }
-            var image_ = SKImage.FromBitmap(bitmap);
+            var image = SKImage.FromBitmap(bitmap);
             bitmap.Dispose();
             // The descriptor keeps the stream, which frees the encoded data when it is disposed.
-            var data = image_.Encode().AsStream(true);
-            image_.Dispose();
+            var data = image.Encode().AsStream(true);
+            image.Dispose();
             return BitmapDescriptorFactory.FromStream(data);
         }
     }

@@ -41,11 +41,11 @@ namespace Mobile.Droid.Location
             // Creating a channel with an ID that already exists adds no duplicate, so repeating
             // this on every start command is harmless.
             string CHANNEL_ID = "ForeGroundServiceChannel";
-            var _notificationManager = (NotificationManager)GetSystemService(NotificationService);
+            var notificationManager = (NotificationManager)GetSystemService(NotificationService);
             if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
-                NotificationChannel chan1 = new NotificationChannel(CHANNEL_ID, CHANNEL_ID, NotificationImportance.Low);
-                _notificationManager.CreateNotificationChannel(chan1);
+                NotificationChannel channel = new NotificationChannel(CHANNEL_ID, CHANNEL_ID, NotificationImportance.Low);
+                notificationManager.CreateNotificationChannel(channel);
             }
             
             NotificationCompat.Builder builder = new NotificationCompat.Builder(this, CHANNEL_ID)

@@ -185,8 +185,7 @@ namespace Mobile.Droid.Location
             notificationIntent.SetFlags(ActivityFlags.SingleTop);
             notificationIntent.PutExtra(Constants.SERVICE_STARTED_KEY, true);
 
-            var pendingIntent = PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
-            return pendingIntent;
+            return PendingIntent.GetActivity(this, 0, notificationIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
         }
 
         Notification.Action BuildStopServiceAction()
@@ -195,8 +194,7 @@ namespace Mobile.Droid.Location
             stopServiceIntent.SetAction(Constants.ACTION_STOP_SERVICE);
             var stopServicePendingIntent = PendingIntent.GetService(this, 0, stopServiceIntent, 0);
 
-            var builder = new Notification.Action.Builder(17301539, "Stop Service", stopServicePendingIntent);
-            return builder.Build();
+            return new Notification.Action.Builder(17301539, "Stop Service", stopServicePendingIntent).Build();
         }
     }
 }

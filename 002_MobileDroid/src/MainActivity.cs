@@ -108,11 +108,10 @@ namespace Mobile.Droid
         void startService()
         {
             startServiceIntent = new Intent(this, typeof(Location.LocationService));
-            // The location service tells start from stop by these action strings, so they must
-            // match the ones it checks.
-            startServiceIntent.SetAction("bramero.action.START_SERVICE");
+            // The location service tells start from stop by these actions.
+            startServiceIntent.SetAction(Location.Constants.ACTION_START_SERVICE);
             stopServiceIntent = new Intent(this, typeof(Location.LocationService));
-            stopServiceIntent.SetAction("bramero.action.STOP_SERVICE");
+            stopServiceIntent.SetAction(Location.Constants.ACTION_STOP_SERVICE);
 
             // Uses the same version check as StartForegroundServiceComapt, so the foreground rule
             // on O and later applies here too.
